@@ -374,11 +374,11 @@ public class GameManager : MonoBehaviour
 	
 	void InitGameTime()
 	{
+		// ContinueGame, posted right after StartGame, starts the countdown; starting it here too
+		// would run two chains and count two seconds a second.
 		if(TypeGame==2)
 		{
 			EndGame=false;
-		
-			StartCoroutine(CountDown());
 		}
 		
 	}
@@ -599,11 +599,10 @@ public class GameManager : MonoBehaviour
 		}
 		else
 		{
-			// Computed before GamesWins is incremented, as float division. With 4 plays and 2
-			// earlier wins it gives 200; with no earlier wins it gives Infinity rather than
-			// throwing.
-			PorcentGameWins=GamesPlays*100f/GamesWins;
+			// Computed once the win is counted, as float division. With 4 plays and 2 earlier wins
+			// it gives 75; a first win in the first game gives 100.
 			GamesWins++;
+			PorcentGameWins=GamesWins*100f/GamesPlays;
 			// MaxCoin keeps the best single game, while TotalCoin adds the coins of every won
 			// game.
 			if(MaxCoin<Coin)

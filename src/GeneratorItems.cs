@@ -20,6 +20,7 @@ public class GeneratorItems : MonoBehaviour
         NotificationCenter.DefaultCenter().AddObserver(this, "GameOver");
         NotificationCenter.DefaultCenter().AddObserver(this, "ExitGame");
         NotificationCenter.DefaultCenter().AddObserver(this, "StartGame");
+        NotificationCenter.DefaultCenter().AddObserver(this, "NewLevel");
     }
     void StartGame(Notification TypeGameData)
     {
