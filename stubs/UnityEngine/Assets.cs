@@ -76,8 +76,13 @@ namespace UnityEngine
 
         public static int GetInt(string key)
         {
+            return GetInt(key, 0);
+        }
+
+        public static int GetInt(string key, int defaultValue)
+        {
             int value;
-            return values.TryGetValue(key, out value) ? value : 0;
+            return values.TryGetValue(key, out value) ? value : defaultValue;
         }
 
         public static void SetInt(string key, int value)

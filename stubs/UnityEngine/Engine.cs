@@ -23,6 +23,7 @@ namespace UnityEngine
             public double due;
             public MonoBehaviour owner;
             public Action action;
+            public string invoke;
         }
 
         public static void AddScene(string name, Action build)
@@ -88,9 +89,17 @@ namespace UnityEngine
             return next;
         }
 
-        internal static void Schedule(MonoBehaviour owner, float delay, Action action)
+        /// <summary>
+        /// invoke names the method of an Invoke; a coroutine's step has none.
+        /// </summary>
+        internal static void Schedule(MonoBehaviour owner, float delay, Action action, string invoke = null)
         {
-            timers.Add(new Timer { due = time + delay, owner = owner, action = action });
+            timers.Add(new Timer { due = time + delay, owner = owner, action = action, invoke = invoke });
+        }
+
+        internal static void Cancel(MonoBehaviour owner, string invoke)
+        {
+            timers.RemoveAll(timer => timer.owner == owner && timer.invoke == invoke);
         }
 
         static void CheckTriggers()

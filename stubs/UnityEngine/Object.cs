@@ -202,9 +202,19 @@ namespace UnityEngine
                 Engine.Schedule(this, ((WaitForSeconds)routine.Current).seconds, () => StartCoroutine(routine));
         }
 
+        public void StopAllCoroutines()
+        {
+            Engine.Cancel(this, null);
+        }
+
         public void Invoke(string methodName, float time)
         {
-            Engine.Schedule(this, time, () => Engine.Send(this, methodName, null));
+            Engine.Schedule(this, time, () => Engine.Send(this, methodName, null), methodName);
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            Engine.Cancel(this, methodName);
         }
     }
 
