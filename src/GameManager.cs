@@ -155,8 +155,8 @@ public class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Coin, GamesPlays and IdiomaSelect are not written here. Coin belongs to one game, and the
-	/// language is stored by ChangueIdioma.
+	/// Coin and IdiomaSelect are not written here. Coin belongs to one game, and the language is
+	/// stored by ChangueIdioma. GamesPlays is kept beside GamesWins for the win percentage.
 	/// </summary>
 	private void SavePlayerData()
 	{
@@ -165,15 +165,17 @@ public class GameManager : MonoBehaviour
 		PlayerPrefs.SetInt("MaxCoin",MaxCoin);
 		PlayerPrefs.SetInt("TotalCoin",TotalCoin);
 		PlayerPrefs.SetInt("GameWins",GamesWins);
+		PlayerPrefs.SetInt("GamesPlays",GamesPlays);
 	}
 	private void LoadPlayerData()
 	{
-		// PlayerPrefs.GetInt returns 0 for a missing key. On a first run Life, the coin totals,
-		// wins and IdiomaSelect all start at 0, and the Life=3 initializer is replaced.
-		Life = PlayerPrefs.GetInt ("Life");
+		// PlayerPrefs.GetInt returns 0 for a missing key. On a first run the coin totals, wins
+		// and IdiomaSelect start at 0, and Life keeps the Life=3 initializer.
+		Life = PlayerPrefs.GetInt ("Life",Life);
 		MaxCoin = PlayerPrefs.GetInt ("MaxCoin");
 		TotalCoin = PlayerPrefs.GetInt ("TotalCoin");
 		GamesWins = PlayerPrefs.GetInt ("GameWins");
+		GamesPlays = PlayerPrefs.GetInt ("GamesPlays");
 
 		IdiomaSelect = PlayerPrefs.GetInt ("IdiomaSelect");
 	}
@@ -290,8 +292,9 @@ public class GameManager : MonoBehaviour
 			UpdateTextInfo();
 		}
 		
-		// Same rule as RestCoin, applied to the saved total.
-		if(TotalCoin<=0)
+		// Only a total that was already 0 costs a life, so spending the last coins in the shop
+		// takes none.
+		else
 		{
 			NotificationCenter.DefaultCenter().PostNotification(this, "RestLife",1 );
 			
@@ -392,6 +395,8 @@ public class GameManager : MonoBehaviour
 		if(TypeGame==2)
 		{
 			EndGame = false ;
+			// A link still waiting from before the pause would go on beside the new chain.
+			StopAllCoroutines();
 			StartCoroutine(CountDown());
 		}
 
@@ -436,7 +441,7 @@ public class GameManager : MonoBehaviour
 		TimeGame=350;
 		UpdateTextInfo();
 		UpdateTextAyuda();
-		// Counted in memory only, since SavePlayerData does not store it.
+		// Stored by the next SavePlayerData.
 		GamesPlays++;
 		if(TypeGame==1)
 		{

@@ -56,6 +56,8 @@ public class GeneratorItems : MonoBehaviour
     void ContinueGame()
     {
         End = false;
+        // A call still pending from before the pause would start a second chain.
+        CancelInvoke("StartGenerator");
         // The first spawn comes TimeGenerate seconds after continuing. StartGenerator then
         // schedules itself again.
         Invoke("StartGenerator", TimeGenerate);

@@ -186,10 +186,15 @@ public class GuiManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Normal mode costs one life, and Life is not checked here first.
+    /// Normal mode costs one life. With Life 0 the no-life panel appears instead, as in time mode.
     /// </summary>
     public void StartGameNormalMode()
     {
+        if (GameManager.gamemanager.Life < 1)
+        {
+            NoLife();
+            return;
+        }
         NotificationCenter.DefaultCenter().PostNotification(this, "RestLife", 1);
         NotificationCenter.DefaultCenter().PostNotification(this, "SoundButton");
         ObjGuiPause.SetActive(false);

@@ -29,10 +29,6 @@ public class Object_Move : MonoBehaviour
                 NotificationCenter.DefaultCenter().PostNotification(this, "NextCard");
                 Instantiate(Resources.Load("Prefabs/Efect/+1Coin"), transform.position, Quaternion.identity);
                 NotificationCenter.DefaultCenter().PostNotification(this, "AddCoin", 1);
-
-                Instantiate(Resources.Load("Prefabs/Efect/CardDestroyer"), transform.position, Quaternion.identity);
-                NotificationCenter.DefaultCenter().PostNotification(this, "SoundCardDestroyer");
-                Destroy(gameObject);
             }
         }
 
@@ -43,7 +39,8 @@ public class Object_Move : MonoBehaviour
                 NotificationCenter.DefaultCenter().PostNotification(this, "RestCoin", 1);
                 Instantiate(Resources.Load("Prefabs/Efect/-1Coin"), transform.position, Quaternion.identity);
             }
-            if (GameManager.gamemanager.Coin <= 0)
+            // Only with no coin: a tap that took the last coin does not also end the game.
+            else
             {
                 Instantiate(Resources.Load("Prefabs/Efect/-1Life"), transform.position, Quaternion.identity);
                 NotificationCenter.DefaultCenter().PostNotification(this, "RestLife", 1);

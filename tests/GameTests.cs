@@ -90,6 +90,11 @@ public class GameTests
 
         Begin(idioma: 1);
         Assert.Equal(new[] { "[GuiMainMenu]" }, Panels());
+
+        // A first run, with nothing saved, starts with three lives.
+        PlayerPrefs.Open(Path.GetTempFileName());
+        Host.Start();
+        Assert.Equal(3, Game.Life);
     }
 
     [Fact]
@@ -187,6 +192,10 @@ public class GameTests
         Assert.Equal("1", Shown("TextCoin"));
         Assert.Equal(2, Game.Life);
         Assert.Equal(new[] { "[GuiGame]" }, Panels());
+        // The last coin goes, and RestCoin takes a life for reaching 0; the game goes on.
+        Touch("PICA 2");
+        Assert.Equal((0, 1), (Game.Coin, Game.Life));
+        Assert.Equal(new[] { "[GuiGame]" }, Panels());
 
         Begin(life: 3, idioma: 1);
         Press("StartGameNormalMode");
@@ -272,6 +281,13 @@ public class GameTests
         Host.Wait(3);
         Assert.Equal(343, Game.TimeGame);
         Assert.Single(Rising());
+
+        // Continuing before the pending second and spawn have come leaves one chain of each.
+        Press("PauseGame");
+        Press("ContinueGame");
+        Host.Wait(3);
+        Assert.Equal(340, Game.TimeGame);
+        Assert.Equal(2, Rising().Length);
     }
 
     [Fact]
@@ -295,9 +311,9 @@ public class GameTests
     [Fact]
     public void Shop_TradesTotalCoinForLivesAndIgnoresTooFewCoins()
     {
-        Begin(idioma: 1, totalCoin: 1000);
-        // The last ShopPack4 finds 250 coins, too few for it.
-        foreach ((string pack, int totalCoin, int life) in new[] { ("ShopPack1", 900, 1), ("ShopPack2", 750, 4), ("ShopPack3", 550, 9), ("ShopPack4", 250, 16), ("ShopPack4", 250, 16) })
+        Begin(idioma: 1, totalCoin: 1050);
+        // The second ShopPack4 spends the last 300 coins, and the third finds too few.
+        foreach ((string pack, int totalCoin, int life) in new[] { ("ShopPack1", 950, 1), ("ShopPack2", 800, 4), ("ShopPack3", 600, 9), ("ShopPack4", 300, 16), ("ShopPack4", 0, 23), ("ShopPack4", 0, 23) })
         {
             Press(pack);
             Assert.Equal((totalCoin, life), (Game.TotalCoin, Game.Life));
@@ -305,9 +321,14 @@ public class GameTests
     }
 
     [Fact]
-    public void NoLife_TheTimedGameNeedsTwoLivesAndFreeGivesOne()
+    public void NoLife_TheNormalGameNeedsOneLifeTheTimedGameTwoAndFreeGivesOne()
     {
-        Begin(life: 1, idioma: 1);
+        Begin(life: 0, idioma: 1);
+        Press("StartGameNormalMode");
+        Assert.Equal(new[] { "[GuiNoLife]" }, Panels());
+        Assert.Equal(0, Game.Life);
+
+        Press("Free");
         Press("StartGameTimeMode");
         Assert.Equal(new[] { "[GuiNoLife]" }, Panels());
         Assert.Equal(1, Game.Life);
@@ -323,10 +344,12 @@ public class GameTests
         string file = Begin(totalCoin: 250);
         Press("SelectEspañol");
         Press("ShopPack2");
+        Press("StartGameNormalMode");
+        Press("Exit");
 
         PlayerPrefs.Open(file);
         Host.Start();
-        Assert.Equal((3, 100, 2), (Game.Life, Game.TotalCoin, Game.IdiomaSelect));
+        Assert.Equal((2, 100, 2, 1), (Game.Life, Game.TotalCoin, Game.IdiomaSelect, Game.GamesPlays));
         Assert.Equal("Jugar", Shown("TextPlay"));
     }
 
