@@ -142,7 +142,7 @@ public class GameTests
 
         Host.Wait(2.5f);
         Assert.Equal(2, Rising().Length);
-        Assert.InRange(Height(Rising()[0]), -1.1f, -0.9f);
+        Assert.InRange(Rising().Max(Height), -1.1f, -0.9f);
     }
 
     [Fact]
