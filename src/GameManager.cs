@@ -69,49 +69,49 @@ public class GameManager : MonoBehaviour
 	void Awake() 
 	{
 		//Find GUI
-		ObjGuiNoLife = GameObject.Find("GuiManager").transform.Find("GuiNoLife").gameObject as GameObject;
+		ObjGuiNoLife = GameObject.Find("GuiManager").transform.Find("GuiNoLife").gameObject;
 		ObjGuiNoLife.SetActive(true);
-		ObjGuiSettings = GameObject.Find("GuiManager").transform.Find("GuiSettings").gameObject as GameObject;
+		ObjGuiSettings = GameObject.Find("GuiManager").transform.Find("GuiSettings").gameObject;
 		ObjGuiSettings.SetActive(true);
-		ObjGuiGame = GameObject.Find("GuiManager").transform.Find("GuiGame").gameObject as GameObject;
+		ObjGuiGame = GameObject.Find("GuiManager").transform.Find("GuiGame").gameObject;
 		ObjGuiGame.SetActive(true);
-		ObjGuiTutorial = GameObject.Find("GuiManager").transform.Find("GuiTutorial").gameObject as GameObject;
+		ObjGuiTutorial = GameObject.Find("GuiManager").transform.Find("GuiTutorial").gameObject;
 		ObjGuiTutorial.SetActive(true);
-		ObjGuiPause = GameObject.Find("GuiManager").transform.Find("GuiPause").gameObject as GameObject;
+		ObjGuiPause = GameObject.Find("GuiManager").transform.Find("GuiPause").gameObject;
 		ObjGuiPause.SetActive(true);
-		ObjGuiGameover = GameObject.Find("GuiManager").transform.Find("GuiGameOver").gameObject as GameObject;
+		ObjGuiGameover = GameObject.Find("GuiManager").transform.Find("GuiGameOver").gameObject;
 		ObjGuiGameover.SetActive(true);
-		ObjGuiMainMenu = GameObject.Find("GuiManager").transform.Find("GuiMainMenu").gameObject as GameObject;
+		ObjGuiMainMenu = GameObject.Find("GuiManager").transform.Find("GuiMainMenu").gameObject;
 		ObjGuiMainMenu.SetActive(true);
-		ObjGuiGameWins = GameObject.Find("GuiManager").transform.Find("GuiGameWins").gameObject as GameObject;
+		ObjGuiGameWins = GameObject.Find("GuiManager").transform.Find("GuiGameWins").gameObject;
 		ObjGuiGameWins.SetActive(true);
-		ObjGuiShop = GameObject.Find("GuiManager").transform.Find("GuiShop").gameObject as GameObject;
+		ObjGuiShop = GameObject.Find("GuiManager").transform.Find("GuiShop").gameObject;
 		ObjGuiShop.SetActive(true);
 		
 		//Gui GamePlay
-		ObjectTextInfoCoinGame= GameObject.Find("GuiGame").transform.Find("TextCoin").gameObject as GameObject;
-		ObjectTextInfoTimeGame= GameObject.Find("GuiGame").transform.Find("TimeSeg").gameObject as GameObject;
-		ObjectInfoNextCardColletA= GameObject.Find("GuiGame").transform.Find("CardCollect A").gameObject as GameObject;
-		ObjectInfoNextCardCollet2= GameObject.Find("GuiGame").transform.Find("CardCollect 2").gameObject as GameObject;
-		ObjectInfoNextCardCollet3= GameObject.Find("GuiGame").transform.Find("CardCollect 3").gameObject as GameObject;
-		ObjectInfoNextCardCollet4= GameObject.Find("GuiGame").transform.Find("CardCollect 4").gameObject as GameObject;
-		ObjectInfoNextCardCollet5= GameObject.Find("GuiGame").transform.Find("CardCollect 5").gameObject as GameObject;
-		ObjectInfoNextCardCollet6= GameObject.Find("GuiGame").transform.Find("CardCollect 6").gameObject as GameObject;
-		ObjectInfoNextCardCollet7= GameObject.Find("GuiGame").transform.Find("CardCollect 7").gameObject as GameObject;
-		ObjectInfoNextCardCollet8= GameObject.Find("GuiGame").transform.Find("CardCollect 8").gameObject as GameObject;
-		ObjectInfoNextCardCollet9= GameObject.Find("GuiGame").transform.Find("CardCollect 9").gameObject as GameObject;
-		ObjectInfoNextCardCollet10= GameObject.Find("GuiGame").transform.Find("CardCollect 10").gameObject as GameObject;
-		ObjectInfoNextCardColletJ= GameObject.Find("GuiGame").transform.Find("CardCollect J").gameObject as GameObject;
-		ObjectInfoNextCardColletQ= GameObject.Find("GuiGame").transform.Find("CardCollect Q").gameObject as GameObject;
-		ObjectInfoNextCardColletK= GameObject.Find("GuiGame").transform.Find("CardCollect K").gameObject as GameObject;
+		ObjectTextInfoCoinGame= GameObject.Find("GuiGame").transform.Find("TextCoin").gameObject;
+		ObjectTextInfoTimeGame= GameObject.Find("GuiGame").transform.Find("TimeSeg").gameObject;
+		ObjectInfoNextCardColletA= GameObject.Find("GuiGame").transform.Find("CardCollect A").gameObject;
+		ObjectInfoNextCardCollet2= GameObject.Find("GuiGame").transform.Find("CardCollect 2").gameObject;
+		ObjectInfoNextCardCollet3= GameObject.Find("GuiGame").transform.Find("CardCollect 3").gameObject;
+		ObjectInfoNextCardCollet4= GameObject.Find("GuiGame").transform.Find("CardCollect 4").gameObject;
+		ObjectInfoNextCardCollet5= GameObject.Find("GuiGame").transform.Find("CardCollect 5").gameObject;
+		ObjectInfoNextCardCollet6= GameObject.Find("GuiGame").transform.Find("CardCollect 6").gameObject;
+		ObjectInfoNextCardCollet7= GameObject.Find("GuiGame").transform.Find("CardCollect 7").gameObject;
+		ObjectInfoNextCardCollet8= GameObject.Find("GuiGame").transform.Find("CardCollect 8").gameObject;
+		ObjectInfoNextCardCollet9= GameObject.Find("GuiGame").transform.Find("CardCollect 9").gameObject;
+		ObjectInfoNextCardCollet10= GameObject.Find("GuiGame").transform.Find("CardCollect 10").gameObject;
+		ObjectInfoNextCardColletJ= GameObject.Find("GuiGame").transform.Find("CardCollect J").gameObject;
+		ObjectInfoNextCardColletQ= GameObject.Find("GuiGame").transform.Find("CardCollect Q").gameObject;
+		ObjectInfoNextCardColletK= GameObject.Find("GuiGame").transform.Find("CardCollect K").gameObject;
 
-		ObjectInfoCardToCollect1= GameObject.Find("GuiGame").transform.Find("InfoCollect 1").gameObject as GameObject;
-		ObjectInfoCardToCollect2= GameObject.Find("GuiGame").transform.Find("InfoCollect 2").gameObject as GameObject;
-		ObjectInfoCardToCollect3= GameObject.Find("GuiGame").transform.Find("InfoCollect 3").gameObject as GameObject;
+		ObjectInfoCardToCollect1= GameObject.Find("GuiGame").transform.Find("InfoCollect 1").gameObject;
+		ObjectInfoCardToCollect2= GameObject.Find("GuiGame").transform.Find("InfoCollect 2").gameObject;
+		ObjectInfoCardToCollect3= GameObject.Find("GuiGame").transform.Find("InfoCollect 3").gameObject;
 
 
 		//Gui TextAyuda
-		ObjTextAyuda = GameObject.Find("GuiGame").transform.Find("TextAyuda").gameObject as GameObject;
+		ObjTextAyuda = GameObject.Find("GuiGame").transform.Find("TextAyuda").gameObject;
 		
 	}
 
