@@ -215,8 +215,7 @@ public class GameManager : MonoBehaviour
 			// FormatException on a non-number.
 			if (row.StartsWith ("Life "))
 			{
-				string tp = row.Replace("Life","").Trim();
-				Life = int.Parse(tp);
+				Life = int.Parse(row.Replace("Life","").Trim());
 			}
 			
 		}

@@ -100,8 +100,7 @@ public class GuiManager : MonoBehaviour
             if (line.StartsWith("ADSGOOGLEID "))
             {
                 // Replace removes every occurrence of the key, not only the leading one.
-                string textUnityADS = line.Replace("ADSGOOGLEID", string.Empty).Trim();
-                UnityADS = textUnityADS;
+                UnityADS = line.Replace("ADSGOOGLEID", string.Empty).Trim();
             }
         }
     }
