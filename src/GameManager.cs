@@ -192,8 +192,8 @@ public class GameManager : MonoBehaviour
 	public void LoadCONFIG ()
 	{
 		// Resources.Load returns null when the asset is missing, which makes the next line throw.
-		TextAsset bindingsText = Resources.Load ("Config/CONFIG") as TextAsset;
-		ProcessGameDataFromString(bindingsText.text);
+		TextAsset configText = Resources.Load ("Config/CONFIG") as TextAsset;
+		ProcessGameDataFromString(configText.text);
 	}
 	/// <summary>
 	/// Only stops the countdown; the second already being waited still counts.
@@ -203,11 +203,11 @@ public class GameManager : MonoBehaviour
 		EndGame = true ;
 	}
 	
-	private void ProcessGameDataFromString (string mapText)
+	private void ProcessGameDataFromString (string configText)
 	{
-		string[] mapRows = mapText.Split (new string[]{"\n"}, System.StringSplitOptions.RemoveEmptyEntries);
+		string[] rows = configText.Split (new string[]{"\n"}, System.StringSplitOptions.RemoveEmptyEntries);
 
-		foreach(string row in mapRows)
+		foreach(string row in rows)
 		{
 			
 			// Only lines starting "Life " are read; all others are ignored. Split on "\n" keeps a

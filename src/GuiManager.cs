@@ -88,11 +88,11 @@ public class GuiManager : MonoBehaviour
         TextAsset configText = Resources.Load("Config/CONFIG") as TextAsset;
         ProcessGameDataFromString(configText.text);
     }
-    void ProcessGameDataFromString(string mapText)
+    void ProcessGameDataFromString(string configText)
     {
         // Splits on '\n' only and drops empty lines. With CRLF files each line keeps a trailing
         // '\r', which Trim removes. For example "ADSGOOGLEID abc\r" becomes "abc".
-        string[] lines = mapText.Split(new[] { "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] lines = configText.Split(new[] { "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
         foreach (string line in lines)
         {
             // The key has to be followed by a space. If the key appears more than once, the last
